@@ -52,11 +52,11 @@ namespace maracatuxsqlite
 				{
 					ContentValues values = new ContentValues();
 					// Columns are read by position, so this order must match the SELECT list;
-					// GetInt32 throws on a NULL value.
+					// a NULL value, as an empty insert leaves, is put as null.
 					values.put(Maracatux.ID, reader.GetInt32(0));
-					values.put(Maracatux.NUM_VIDAS, reader.GetInt32(1));
-					values.put(Maracatux.NUM_PEIXES, reader.GetInt32(2));
-					values.put(Maracatux.CHECK_POINT_ID, reader.GetInt32(3));
+					values.put(Maracatux.NUM_VIDAS, reader.IsDBNull(1) ? null : (object)reader.GetInt32(1));
+					values.put(Maracatux.NUM_PEIXES, reader.IsDBNull(2) ? null : (object)reader.GetInt32(2));
+					values.put(Maracatux.CHECK_POINT_ID, reader.IsDBNull(3) ? null : (object)reader.GetInt32(3));
 
 					results.Add(values);
 				}

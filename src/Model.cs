@@ -102,8 +102,8 @@ namespace maracatuxsqlite
 		}
 
 		/// <summary>
-		/// Throws on null or empty values. bindArgs must not be null; when it is empty the WHERE
-		/// clause is dropped and every row is updated.
+		/// Throws on null or empty values. bindArgs must not be null; a null where updates every
+		/// row.
 		/// </summary>
 		protected void update(string table, ContentValues values, string @where, string[] bindArgs)
 		{
@@ -142,7 +142,7 @@ namespace maracatuxsqlite
 
 				size = bindArgs.Length;
 
-				if (size > 0)
+				if (@where != null)
 				{
 					sql.Append(" WHERE ");
 					// where is a format string: {0}, {1}... are replaced by bindArgs as text, not
@@ -169,7 +169,7 @@ namespace maracatuxsqlite
 				sql.Append("DELETE FROM ");
 				sql.Append(table);
 				sql.Append(" WHERE ");
-				sql.Append(string.Format(@where, bindArgs));
+				sql.Append((bindArgs == null) ? @where : string.Format(@where, bindArgs));
 
 				Console.WriteLine(sql.ToString());
 

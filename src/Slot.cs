@@ -51,8 +51,9 @@ namespace maracatuxsqlite
 				{
 					ContentValues values = new ContentValues();
 					values.put(Slot.ID, reader.GetInt32(0));
-					// GetString throws if caminho_foto or nome is NULL.
-					values.put(Slot.CAMINHO_FOTO, reader.GetString(1));
+					// A NULL caminho_foto, as an empty insert leaves, is put as null; GetString
+					// throws if nome is NULL.
+					values.put(Slot.CAMINHO_FOTO, reader.IsDBNull(1) ? null : reader.GetString(1));
 					values.put("nome", reader.GetString(2));
 
 					results.Add(values);

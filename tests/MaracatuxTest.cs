@@ -6,7 +6,7 @@ namespace maracatuxsqlite.Tests
 	public class MaracatuxTest
 	{
 		[Fact]
-		public void InsertedRowIsReadBackByFindAll()
+		public void InsertedRowsAreReadBackByFindAllWithNullsForAnEmptyInsert()
 		{
 			Database.Fresh();
 			Maracatux maracatux = new Maracatux();
@@ -16,11 +16,13 @@ namespace maracatuxsqlite.Tests
 			values.put(Maracatux.CHECK_POINT_ID, 1);
 
 			maracatux.insert(values);
+			maracatux.insert(new ContentValues());
 			List<ContentValues> found = maracatux.findAll();
 			maracatux.close();
 
-			Assert.Single(found);
+			Assert.Equal(2, found.Count);
 			Assert.Equal("id=1 num_vidas=3 num_peixes=7 check_point_id=1 ", found[0].ToString());
+			Assert.Equal("id=2 num_vidas= num_peixes= check_point_id= ", found[1].ToString());
 		}
 
 		[Fact]

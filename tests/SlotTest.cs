@@ -28,14 +28,20 @@ namespace maracatuxsqlite.Tests
 			Database.Fresh();
 			Database.Seed();
 			Slot slot = new Slot();
+			ContentValues cleared = new ContentValues();
+			cleared.putNull(Slot.CAMINHO_FOTO);
 
 			List<ContentValues> found = slot.findAll("WHERE s.id = {0}", new string[] { "2" });
+			slot.update(cleared, "id = {0}", new string[] { "1" });
+			List<ContentValues> all = slot.findAll();
 			slot.close();
 
 			Assert.Single(found);
 			Assert.Equal("2", found[0].getAsString(Slot.ID));
 			Assert.Equal("fotos/2.png", found[0].getAsString(Slot.CAMINHO_FOTO));
 			Assert.Equal("Mangue", found[0].getAsString("nome"));
+			Assert.Equal(2, all.Count);
+			Assert.Null(all[0].getAsString(Slot.CAMINHO_FOTO));
 		}
 
 		[Fact]
@@ -67,7 +73,7 @@ namespace maracatuxsqlite.Tests
 		}
 
 		[Fact]
-		public void UpdateRejectsEmptyValuesAndWithoutBindArgsChangesEveryRow()
+		public void UpdateRejectsEmptyValuesAndKeepsAWhereWithoutBindArgs()
 		{
 			Database.Fresh();
 			Database.Seed();
@@ -76,12 +82,11 @@ namespace maracatuxsqlite.Tests
 			values.put(Slot.CAMINHO_FOTO, "fotos/x.png");
 
 			Exception empty = Assert.Throws<Exception>(() => slot.update(new ContentValues(), "id = {0}", new string[] { "1" }));
-			// With no bindArgs the WHERE clause is dropped and every row changes.
-			slot.update(values, "id = {0}", new string[0]);
+			slot.update(values, "id = 1", new string[0]);
 			slot.close();
 
 			Assert.Equal("ContentValues vazio.", empty.Message);
-			Assert.Equal("fotos/x.png,fotos/x.png,fotos/x.png", Database.Scalar("SELECT group_concat(caminho_foto) FROM slot"));
+			Assert.Equal("fotos/x.png,fotos/2.png,fotos/3.png", Database.Scalar("SELECT group_concat(caminho_foto) FROM slot"));
 		}
 	}
 }
