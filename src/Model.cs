@@ -204,9 +204,7 @@ namespace maracatuxsqlite
 				IDbCommand cmd = conn.CreateCommand();
 				cmd.CommandText = query.ToString();
 
-				IDataReader dr = cmd.ExecuteReader();
-
-				return dr;
+				return cmd.ExecuteReader();
 			}
 			catch (Exception e)
 			{
