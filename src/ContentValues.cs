@@ -58,7 +58,7 @@ namespace maracatuxsqlite
 		{
 			object value = this.values[key];
 
-			return (object.ReferenceEquals(value, null)) ? null : value.ToString();
+			return (value == null) ? null : value.ToString();
 		}
 
 		public override string ToString()

@@ -61,7 +61,7 @@ namespace maracatuxsqlite
 					// @p1... placeholders line up in the same order.
 					foreach (KeyValuePair<string, object> kvp in values.keySet())
 					{
-						sql.Append(((i > 0) ? "," : ""));
+						sql.Append((i > 0) ? "," : "");
 						sql.Append(kvp.Key);
 						i++;
 					}
